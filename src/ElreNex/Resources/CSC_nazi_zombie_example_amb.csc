@@ -1,0 +1,4 @@
+// Ambient sound client script
+main()
+{
+}

@@ -1,0 +1,4 @@
+// Client effects placed with CreateFX
+main()
+{
+}

@@ -1,0 +1,5 @@
+// Art settings
+main()
+{
+	VisionSetNaked( "PELVETO_SCRIPTPLACER_UGXMOD_VISION", 0 );
+}

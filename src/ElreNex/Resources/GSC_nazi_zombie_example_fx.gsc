@@ -1,0 +1,4 @@
+// Effects placed with CreateFX
+main()
+{
+}
