@@ -179,6 +179,7 @@ namespace ElreNex {
             // weatherNoneRadio
             // 
             this.weatherNoneRadio.AutoSize = true;
+            this.weatherNoneRadio.Checked = true;
             this.weatherNoneRadio.Location = new System.Drawing.Point(6, 32);
             this.weatherNoneRadio.Name = "weatherNoneRadio";
             this.weatherNoneRadio.Size = new System.Drawing.Size(51, 17);
@@ -266,6 +267,7 @@ namespace ElreNex {
             // pelvetoVisionFactoryRadio
             // 
             this.pelvetoVisionFactoryRadio.AutoSize = true;
+            this.pelvetoVisionFactoryRadio.Checked = true;
             this.pelvetoVisionFactoryRadio.Enabled = false;
             this.pelvetoVisionFactoryRadio.Location = new System.Drawing.Point(7, 147);
             this.pelvetoVisionFactoryRadio.Name = "pelvetoVisionFactoryRadio";
