@@ -403,7 +403,7 @@ namespace ElreNex
             else if (Regex.IsMatch(mapNameTxt.Text.Substring(0, 1), "^[0-9]+$"))
             {
                 entryIsOK = false;
-                errors += " - Mapname starts with a numeric character";
+                errors += errorSeperator + " Mapname starts with a numeric character\n";
             }
 
             if (mapNameTxt.Text.Contains(' '))

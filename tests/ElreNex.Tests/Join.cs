@@ -135,7 +135,8 @@ namespace ElreNex.Tests
                 }
                 seen.Add(form);
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                Said.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                Label label = form.Controls.OfType<Label>().FirstOrDefault();
+                Said.Add(text != null ? (string)text.GetValue(form) : label != null ? label.Text : form.Text);
                 if (queue.Count > 0)
                 {
                     queue.Dequeue()(form);
