@@ -129,7 +129,7 @@ namespace ElreNex.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (form is Form1 || form is Downloader || !form.Visible || seen.Contains(form))
+                if (form is Downloader || !form.Modal || !form.Visible || seen.Contains(form))
                 {
                     continue;
                 }
@@ -137,14 +137,8 @@ namespace ElreNex.Tests
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Label label = form.Controls.OfType<Label>().FirstOrDefault();
                 Said.Add(text != null ? (string)text.GetValue(form) : label != null ? label.Text : form.Text);
-                if (queue.Count > 0)
-                {
-                    queue.Dequeue()(form);
-                }
-                else
-                {
-                    form.Close();
-                }
+                Action<Form> answer = queue.Count > 0 ? queue.Dequeue() : (Action<Form>)(dialog => dialog.Close());
+                form.BeginInvoke(answer, form); //outside this tick, so that a dialog it opens is answered too
             }
         }
 
