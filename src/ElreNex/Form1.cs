@@ -952,7 +952,10 @@ namespace ElreNex
 
             yesToAllOverwrite = false;
             noToAllOverwrite = false;
-
+            if (applicationIsClosing)
+            {
+                return; //overwrite cancelled: the program is closing
+            }
 
             //Alert user
             generateBtn.Text = "Generate";

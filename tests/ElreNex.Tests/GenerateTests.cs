@@ -176,8 +176,8 @@ namespace ElreNex.Tests
             Assert.Contains("bin/Launcher/map_settings/testmap.cfg.backup", Files());
             Assert.Contains("mods/testmap/mod.arena.backup", Files());
 
-            Generate("testmap", Yes, Cancel, OK);
-            Assert.True(form.IsDisposed || !form.Visible);
+            Assert.Equal(2, Generate("testmap", Yes, Cancel).Length); //no "Map Successfully Created!" after Cancel
+            Assert.True(form.IsDisposed);
         }
 
         // J12 and J13: failed downloads offer a retry, and a failing step leaves its exception in log.txt
