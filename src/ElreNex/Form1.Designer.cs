@@ -485,7 +485,6 @@ namespace ElreNex {
             // 
             // menuItem9
             // 
-            this.menuItem9.Enabled = false;
             this.menuItem9.Index = 1;
             this.menuItem9.Text = "Simplistic Mode";
             this.menuItem9.Click += new System.EventHandler(this.menuItem9_Click);

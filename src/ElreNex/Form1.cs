@@ -70,6 +70,7 @@ namespace ElreNex
                 this.Width = 274;
                 panel1.Location = new Point(-2, 217);
                 linkLabel1.Location = new Point(189, 11);
+                generateBtn.Location = new Point(3, 5);
                 isSimplistic = true;
                 menuItem9.Text = "Advanced Mode";
             }
@@ -1357,6 +1358,7 @@ namespace ElreNex
                     this.Width = 530;
                     panel1.Location = new Point(-2, 467);
                     linkLabel1.Location = new Point(449, 11);
+                    generateBtn.Location = new Point(428, 5);
                     isSimplistic = false;
                     menuItem9.Text = "Simplistic Mode";
                     WriteToRegistry("AppMode", "Software\\PELVETO\\Script Placer++", "advanced");
@@ -1384,6 +1386,7 @@ namespace ElreNex
                     this.Height = 300;
                     this.Width = 274;
                     panel1.Location = new Point(-2, 217);
+                    generateBtn.Location = new Point(3, 5);
                     isSimplistic = true;
                     menuItem9.Text = "Advanced Mode";
                     WriteToRegistry("AppMode", "Software\\PELVETO\\Script Placer++", "simple");

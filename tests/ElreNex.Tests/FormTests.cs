@@ -84,9 +84,9 @@ namespace ElreNex.Tests
             }
         }
 
-        // J5: the tip balloon's click animates to the simple layout, which the next start opens in
+        // J5: the tip balloon's click animates to the simple layout, Generate Map inside it; Options > Advanced Mode goes back
         [Fact]
-        public void The_simple_mode_tip_switches_to_the_simple_layout_for_good()
+        public void The_simple_mode_tip_and_the_options_menu_switch_between_the_layouts()
         {
             Join.NewRoot();
             Join.Settings("InstallPath", Join.Setting("InstallPath"));
@@ -98,15 +98,18 @@ namespace ElreNex.Tests
                 Join.WaitFor(() => Join.Setting("AppMode") == "simple");
                 Assert.Equal(274, form.Width);
                 Assert.Equal(300, form.Height);
+                Button generate = Join.Get<Button>(form, "generateBtn");
+                Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(generate.RectangleToScreen(generate.ClientRectangle))));
+
+                MenuItem mode = Join.Get<MenuItem>(form, "menuItem9");
+                Assert.True(mode.Enabled);
+                mode.PerformClick();
+                Join.WaitFor(() => Join.Setting("AppMode") == "advanced");
+                Assert.Equal(530, form.Width);
+                Assert.Equal(550, form.Height);
+                Assert.Equal("Simplistic Mode", mode.Text);
                 Join.WaitFor(() => !icon.Visible, 13000); //the second tip closes, and the icon with it
                 Assert.False(icon.Visible);
-            }
-            using (Form1 form = Join.Open())
-            {
-                Assert.Equal(274, form.Width);
-                Assert.Equal(300, form.Height);
-                Assert.Equal("Advanced Mode", Join.Get<MenuItem>(form, "menuItem9").Text);
-                Assert.False(Join.Get<NotifyIcon>(form, "notifyIcon1").Visible);
             }
         }
 
