@@ -961,7 +961,14 @@ namespace ElreNex
             //Alert user
             generateBtn.Text = "Generate";
             generateBtn.Enabled = true;
-            MessageBox.Show("Map Successfully Created!", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (!writenLog)
+            {
+                MessageBox.Show("Map Successfully Created!", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else
+            {
+                MessageBox.Show("Map was created with errors.\nReview the log file for more info.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void addEasyFX(bool isPELVETO)
@@ -1283,7 +1290,9 @@ namespace ElreNex
 
         private void writeToLog(string message)
         {
+            bool errorLogged = writenLog;
             writenLog = true;
+            writenLog = errorLogged; //the hash line is no error
 
             //Determine if running in admin mode
             string isAdmin;

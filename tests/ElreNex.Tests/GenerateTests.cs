@@ -18,6 +18,11 @@ namespace ElreNex.Tests
         readonly Server server = new Server().AsProxy();
         readonly Form1 form = Join.Open();
 
+        public GenerateTests()
+        {
+            Directory.CreateDirectory(Path.Combine(root, "raw", "ui")); //the mod tools' own menu folder
+        }
+
         T Field<T>(string name)
         {
             return Join.Get<T>(form, name);
@@ -196,7 +201,7 @@ namespace ElreNex.Tests
                 server.AsProxy();
                 Directory.CreateDirectory(Path.Combine(root, "mods", "broken"));
                 File.WriteAllText(Path.Combine(root, "mods", "broken", "maps"), "a file where a folder goes");
-                Generate("broken", Yes, OK);
+                Assert.Equal("Map was created with errors.\nReview the log file for more info.", Generate("broken", Yes, OK).Last());
                 string log = Read("log.txt");
                 Assert.Contains(" - broken - ", log);
                 Assert.Contains("IOException", log);
