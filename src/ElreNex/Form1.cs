@@ -879,7 +879,7 @@ namespace ElreNex
             }
 
             inFileTextChange(RootPath + "\\raw\\ui\\" + mapNameTxt.Text + ".menu", "_MAPNAMEUGX_SCRIPTPLACER", mapNameTxt.Text);
-            inFileTextChange(RootPath + "\\raw\\ui\\" + mapNameTxt.Text + ".menu", "_DISPLAYUGX_SCRIPTPLACER", mapNameTxt.Text);
+            inFileTextChange(RootPath + "\\raw\\ui\\" + mapNameTxt.Text + ".menu", "_DISPLAYUGX_SCRIPTPLACER", displayNameTxt.Text.Replace(" ", "") != "" ? displayNameTxt.Text : mapNameTxt.Text);
 
             if (menuDisableConsole.Checked)
             {

@@ -89,6 +89,7 @@ namespace ElreNex.Tests
             Assert.Contains("include,pelveto_mod_assets", Read("mods/testmap/mod.csv"));
             Assert.Contains("rawfile,vision/zombie_factory.vision", Read("zone_source/testmap.csv"));
             Assert.Contains("VisionSetNaked( \"zombie_factory\", 0 );", Read("mods/testmap/maps/createart/testmap_art.gsc"));
+            Assert.Contains("#define MAP_TITLE \"Example Map\"", Read("raw/ui/testmap.menu"));
             Assert.Contains("#define DISABLE_CONSOLE 0", Read("raw/ui/testmap.menu"));
             Assert.Contains("maps\\createfx\\testmap_fx::main();", Read("mods/testmap/maps/testmap.gsc"));
 
