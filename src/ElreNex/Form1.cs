@@ -583,7 +583,7 @@ namespace ElreNex
                         }
                         
                         //Move
-                        System.IO.File.Copy(weatherCustomText.Text, newLocation);
+                        System.IO.File.Copy(weatherCustomText.Text, newLocation, true);
                         inFileTextChange(RootPath + "\\mods\\" + mapNameTxt.Text + "\\maps\\pelveto_weather_handle.gsc", "PELVETO_SCRIPTPLACER_WEATHER_EFX", newLocation.Substring(newLocation.IndexOf(@"\fx\") + 4).Replace(".efx", string.Empty).Replace("\\","/"));
                         //write to zone
                         inFileTextChange(RootPath + "\\zone_source\\" + mapNameTxt.Text + ".csv", "PELVETO_SCRIPTPLACER_WEATHER_EFX", "fx," + newLocation.Substring(newLocation.IndexOf(@"\fx\") + 4).Replace(".efx", string.Empty).Replace("\\","/"));
@@ -838,6 +838,21 @@ namespace ElreNex
                 inFileTextChange(RootPath + "\\mods\\" + mapNameTxt.Text + "\\maps\\" + mapNameTxt.Text + ".gsc", "PELVETO_SCRIPTPLACER_WEATHER_INIT", "maps\\pelveto_weather_handle::init();");
                 inFileTextChange(RootPath + "\\mods\\" + mapNameTxt.Text + "\\maps\\" + mapNameTxt.Text + ".gsc", "PELVETO_SCRIPTPLACER_WEATHER_THREAD", "thread maps\\pelveto_weather_handle::think();");
             }
+                else //Not in fx folder - Therefore move and write out
+                {
+                    try
+                    {
+                        string newLocation = RootPath + "\\raw\\fx\\env\\weather\\" + Path.GetFileName(weatherCustomText.Text);
+                        createNewFolderDirectory(Path.GetDirectoryName(newLocation));
+                        System.IO.File.Copy(weatherCustomText.Text, newLocation, true);
+                        inFileTextChange(RootPath + "\\mods\\" + mapNameTxt.Text + "\\maps\\pelveto_weather_handle.gsc", "PELVETO_SCRIPTPLACER_WEATHER_EFX", newLocation.Substring(newLocation.IndexOf(@"\fx\") + 4).Replace(".efx", string.Empty).Replace("\\", "/"));
+                        inFileTextChange(RootPath + "\\zone_source\\" + mapNameTxt.Text + ".csv", "PELVETO_SCRIPTPLACER_WEATHER_EFX", "fx," + newLocation.Substring(newLocation.IndexOf(@"\fx\") + 4).Replace(".efx", string.Empty).Replace("\\", "/"));
+                    }
+                    catch (Exception e)
+                    {
+                        writeToLog(e.ToString());
+                    }
+                }
 
            
             addEasyFX(true);
