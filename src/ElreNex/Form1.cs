@@ -207,7 +207,10 @@ namespace ElreNex
             }
             else
             {
-                return Key.GetValue(Name, DefaultReturn); //returns the corresponding value of the specified field
+                using (Key)
+                {
+                    return Key.GetValue(Name, DefaultReturn); //returns the corresponding value of the specified field
+                }
             }
         }
         
@@ -289,7 +292,7 @@ namespace ElreNex
             pelvetoTimedCheck.Checked = true;
             pelvetoVisionFactoryRadio.Checked = true;
 
-            isPELVETO = true;
+            isPELVETO = ((CheckBox)sender).Checked;
 
         }
 
@@ -835,9 +838,6 @@ namespace ElreNex
                     inFileTextChange(RootPath + "\\mods\\" + mapNameTxt.Text + "\\maps\\pelveto_weather_handle.gsc", "PELVETO_SCRIPTPLACER_WEATHER_EFX", weatherCustomText.Text.Substring(weatherCustomText.Text.IndexOf(@"\fx\") + 4).Replace(".efx", string.Empty).Replace("\\", "/"));
                     inFileTextChange(RootPath + "\\zone_source\\" + mapNameTxt.Text + ".csv", "PELVETO_SCRIPTPLACER_WEATHER_EFX", "fx," + weatherCustomText.Text.Substring(weatherCustomText.Text.IndexOf(@"\fx\") + 4).Replace(".efx", string.Empty).Replace("\\", "/"));
                 }
-                inFileTextChange(RootPath + "\\mods\\" + mapNameTxt.Text + "\\maps\\" + mapNameTxt.Text + ".gsc", "PELVETO_SCRIPTPLACER_WEATHER_INIT", "maps\\pelveto_weather_handle::init();");
-                inFileTextChange(RootPath + "\\mods\\" + mapNameTxt.Text + "\\maps\\" + mapNameTxt.Text + ".gsc", "PELVETO_SCRIPTPLACER_WEATHER_THREAD", "thread maps\\pelveto_weather_handle::think();");
-            }
                 else //Not in fx folder - Therefore move and write out
                 {
                     try
@@ -853,6 +853,9 @@ namespace ElreNex
                         writeToLog(e.ToString());
                     }
                 }
+                inFileTextChange(RootPath + "\\mods\\" + mapNameTxt.Text + "\\maps\\" + mapNameTxt.Text + ".gsc", "PELVETO_SCRIPTPLACER_WEATHER_INIT", "maps\\pelveto_weather_handle::init();");
+                inFileTextChange(RootPath + "\\mods\\" + mapNameTxt.Text + "\\maps\\" + mapNameTxt.Text + ".gsc", "PELVETO_SCRIPTPLACER_WEATHER_THREAD", "thread maps\\pelveto_weather_handle::think();");
+            }
 
            
             addEasyFX(true);
@@ -953,10 +956,12 @@ namespace ElreNex
                 //Add to iwd
                 try
                 {
-                    ZipFile zip = new ZipFile(RootPath + "\\mods\\" + mapNameTxt.Text + "\\pelveto_mod.iwd");
-                    zip.RemoveEntry("maps/ugxm_user_settings.gsc");
-                    zip.AddFile(RootPath + "\\mods\\" + mapNameTxt.Text + "\\ugxm_user_settings.gsc", "maps");
-                    zip.Save();
+                    using (ZipFile zip = new ZipFile(RootPath + "\\mods\\" + mapNameTxt.Text + "\\pelveto_mod.iwd"))
+                    {
+                        zip.RemoveEntry("maps/ugxm_user_settings.gsc");
+                        zip.AddFile(RootPath + "\\mods\\" + mapNameTxt.Text + "\\ugxm_user_settings.gsc", "maps");
+                        zip.Save();
+                    }
                     File.Delete(RootPath + "\\mods\\" + mapNameTxt.Text + "\\ugxm_user_settings.gsc");
                 }
                 catch (Exception ex)
@@ -1285,7 +1290,9 @@ namespace ElreNex
         private bool downloadPELVETOResource(string pathToZip, string fileHash, string downloadLink, string windowTitle)
         {
             string hash = MD5Complete.GetMD5File(pathToZip);
+            bool errorLogged = writenLog;
             writeToLog(pathToZip + ": Current Hash: " + Convert.ToString(hash) + " Correct Hash: " + fileHash);
+            writenLog = errorLogged; //the hash line is no error
             System.Console.WriteLine("SCREENSHOT THIS!\n" + pathToZip + ": Current Hash: " + Convert.ToString(hash) + " Correct Hash: " + fileHash, "Debug", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             if (!System.IO.File.Exists(pathToZip) || hash != fileHash)
             {
@@ -1305,9 +1312,7 @@ namespace ElreNex
 
         private void writeToLog(string message)
         {
-            bool errorLogged = writenLog;
             writenLog = true;
-            writenLog = errorLogged; //the hash line is no error
 
             //Determine if running in admin mode
             string isAdmin;
